@@ -1,0 +1,60 @@
+using ChartboostSDK;
+using UnityEngine;
+
+public class ChartBoostCall : MonoBehaviour
+{
+    public ChartBoostCall()
+    {
+    }
+
+    /// <summary>
+    /// Caches both locations early so later hasInterstitial checks can succeed.
+    /// </summary>
+    private void Awake()
+    {
+        if (!ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.MainMenu))
+        {
+            ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.MainMenu);
+        }
+        if (!ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.GameLoopEnd))
+        {
+            ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.GameLoopEnd);
+        }
+    }
+
+    private void ShowChartBoostMainMenu()
+    {
+        if (ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.MainMenu))
+        {
+            ChartboostSDK.Chartboost.showInterstitial(ChartboostSDK.CBLocation.MainMenu);
+        }
+    }
+
+    private void Start()
+    {
+        // Handles a menu ad requested by chartBoostInterstitial. If no Chartboost ad is cached, it
+        // falls back to the "AdMob" object, which must exist in the scene.
+        if (AppController.chartBoostMainMenu)
+        {
+            if (ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.MainMenu))
+            {
+                ChartboostSDK.Chartboost.showInterstitial(ChartboostSDK.CBLocation.MainMenu);
+            }
+            else
+            {
+                GameObject.Find("AdMob").GetComponent<GoogleMobileAdsDemoScript>().ShowInterstitial();
+            }
+            // Cleared after one attempt so the ad is not shown again on the next menu load.
+            AppController.chartBoostMainMenu = false;
+        }
+        // Refills the main-menu cache after a show or a failed load.
+        if (!ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.MainMenu))
+        {
+            ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.MainMenu);
+        }
+    }
+
+    private void Update()
+    {
+    }
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class exitbtn : MonoBehaviour
+{
+    public exitbtn()
+    {
+    }
+
+    private void Start()
+    {
+    }
+
+    private void Update()
+    {
+        if (Utility.isClicked_2D(base.collider2D))
+        {
+            // The first press only marks "rated" and stays open. Only a later press quits.
+            if (PlayerPrefs.GetInt("rated") == 0)
+            {
+                PlayerPrefs.SetInt("rated", 1);
+                Debug.Log("please rate it");
+               
+            }
+            else
+            {
+                Application.Quit();
+            }
+          
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class fblederboard : MonoBehaviour
+{
+    public GameObject secondobj;
+
+    public fblederboard()
+    {
+    }
+
+    private void Start()
+    {
+    }
+
+    private void Update()
+    {
+        if (Utility.isClicked_2D(base.collider2D))
+        {
+            if (AppController.isSound)
+            {
+                SoundPoolInit.activity.Call<int>("playSound", 0, false);
+            }
+            // Swaps this button for secondobj; deactivating itself stops further Update clicks.
+            this.secondobj.SetActive(true);
+            base.gameObject.SetActive(false);
+        }
+    }
+
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class playbtn : MonoBehaviour
+{
+    public playbtn()
+    {
+    }
+
+    private void Start()
+    {
+    }
+
+    private void Update()
+    {
+        if (Utility.isClicked_2D(base.collider2D) && !AppController.isDialogue)
+        {
+
+            // The click sound is played before the scene change to index 2.
+            Utility.SoundPollInitCall();
+            Application.LoadLevel(2);
+            return;
+        }
+    }
+
+}
