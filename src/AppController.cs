@@ -7,7 +7,7 @@ public class AppController : MonoBehaviour
 		public static int selectedlevel;
 		public static bool Ctimeover = false;
 		public static bool busted = false;
-		public static ArrayList result;
+		public static ArrayList result = new ArrayList();
 		public static bool success;
 		public static bool pass=false;
 		public static bool alert2= false;

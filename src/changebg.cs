@@ -70,11 +70,13 @@ public class changebg : MonoBehaviour {
 
 	void powerup()
 	{
+		ghostclone = Instantiate(ghost, AppController.studentanimation[gp].transform.position, Quaternion.identity) as GameObject;
 		Invoke("destroypowerup", 5f);
 	}
 
 	void destroypowerup()
 	{
+		ghostclone.SetActive(false);
 		chk = false;
 	}
 }

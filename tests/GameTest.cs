@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts from an empty scene with a main camera, fresh game statics and no saved
+/// preferences, and builds what its scene holds as the host does.
+/// </summary>
+public abstract class GameTest
+{
+	static readonly Dictionary<FieldInfo, object> firstState = typeof(AppController)
+		.GetFields(BindingFlags.Static | BindingFlags.Public).ToDictionary(f => f, f => f.GetValue(null));
+
+	protected GameTest()
+	{
+		Host.Reset();
+		foreach (KeyValuePair<FieldInfo, object> field in firstState)
+			field.Key.SetValue(null, field.Value is ICloneable list ? list.Clone() : field.Value);
+		SoundInit.AudioBegin = false;
+		SoundPoolInit.activity = GoogleAnalytics.GAActivity = new AndroidJavaObject("activity");
+		Classroom.Camera();
+	}
+
+	/// <summary>An inactive object holding a sprite, a box collider, an audio source and the script.</summary>
+	protected static T Add<T>(float x = 0, float y = 0, GameObject parent = null) where T : Component, new()
+	{
+		GameObject g = Classroom.Make(typeof(T).Name, x, y, parent);
+		g.AddComponent<SpriteRenderer>();
+		g.AddComponent<BoxCollider2D>();
+		g.AddComponent<AudioSource>();
+		return g.AddComponent<T>();
+	}
+
+	protected static GameObject Child(GameObject parent, bool active = true)
+	{
+		GameObject g = Classroom.Make("child", 0, 0, parent);
+		g.AddComponent<SpriteRenderer>();
+		g.SetActive(active);
+		return g;
+	}
+
+	protected static void Activate(params Component[] scripts)
+	{
+		foreach (Component s in scripts) s.gameObject.SetActive(true);
+		Host.Step();
+	}
+
+	protected static void Tap(Component c) { Host.Tap(c.transform.position); }
+
+	protected static bool Logged(string text) { return Host.Log.Any(l => l.Contains(text)); }
+
+	protected static Sprite Art(string name) { return new Sprite { name = name }; }
+
+	/// <summary>The classroom of an opened level, after its first frame.</summary>
+	protected static Classroom Room(int level)
+	{
+		AppController.selectedlevel = level;
+		PlayerPrefs.SetInt("level" + level, 1);
+		Classroom room = Classroom.Build();
+		Host.Step();
+		return room;
+	}
+
+	/// <summary>Touches and holds the first classmate's desk and, once there, sends the trigger.</summary>
+	protected static GameObject SitAtDesk(Classroom room)
+	{
+		GameObject mate = AppController.studentanimation[0];
+		Host.Press(Host.ToScreen(mate.transform.position));
+		Host.Run(2);
+		mate.SendMessage("OnTriggerEnter2D", room.head.collider2D);
+		Host.Step();
+		return mate;
+	}
+
+	/// <summary>One cycle of the copy animation's events.</summary>
+	protected static void Copy(GameObject mate)
+	{
+		mate.SendMessage("function2");
+		mate.SendMessage("CheatingCountIncrement");
+		Host.Step();
+	}
+}
