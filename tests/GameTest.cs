@@ -16,7 +16,9 @@ public abstract class GameTest
 	static readonly Dictionary<FieldInfo, object> firstState = typeof(AppController)
 		.GetFields(BindingFlags.Static | BindingFlags.Public).ToDictionary(f => f, f => f.GetValue(null));
 
-	protected GameTest()
+	protected GameTest() { Reset(); }
+
+	protected static void Reset()
 	{
 		Host.Reset();
 		foreach (KeyValuePair<FieldInfo, object> field in firstState)
@@ -55,6 +57,19 @@ public abstract class GameTest
 	protected static bool Logged(string text) { return Host.Log.Any(l => l.Contains(text)); }
 
 	protected static Sprite Art(string name) { return new Sprite { name = name }; }
+
+	/// <summary>A level's button on the map, an opened level, with too few invites opening the dialogue.</summary>
+	protected static passedlevelchk Level(int number, float x, GameObject invites)
+	{
+		passedlevelchk level = Add<passedlevelchk>(x, 0);
+		Child(level.gameObject, false);
+		Child(level.gameObject);
+		level.levelnumber = number;
+		level.cam = Camera.main.gameObject;
+		level.fbDialogueBox = invites;
+		PlayerPrefs.SetInt("level" + number, 1);
+		return level;
+	}
 
 	/// <summary>The classroom of an opened level, after its first frame.</summary>
 	protected static Classroom Room(int level)

@@ -224,18 +224,6 @@ public class MenuTests : GameTest
 		Assert.False(dialogue.activeSelf || AppController.isDialogue);
 	}
 
-	static passedlevelchk Level(int number, float x, GameObject invites)
-	{
-		passedlevelchk level = Add<passedlevelchk>(x, 0);
-		Child(level.gameObject, false);
-		Child(level.gameObject);
-		level.levelnumber = number;
-		level.cam = Camera.main.gameObject;
-		level.fbDialogueBox = invites;
-		PlayerPrefs.SetInt("level" + number, 1);
-		return level;
-	}
-
 	[Fact]
 	public void LevelMapOpensLevelsWithEnoughInvitesAndShowsGrades()
 	{
