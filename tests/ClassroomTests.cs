@@ -15,8 +15,13 @@ public class ClassroomTests : GameTest
 	{
 		writetext level = Add<writetext>();
 		Score score = Add<Score>();
+		tableinstantiate random = Add<tableinstantiate>();
+		random.hurdles = new[] { Classroom.Make("random desk") };
+		random.student = Enumerable.Range(0, 4).Select(i => Classroom.Make("random pupil")).ToArray();
 		AppController.selectedlevel = 23;
-		Activate(level, score);
+		Activate(level, score, random);
+		Assert.InRange(Count("random desk(Clone)"), 3, 11);
+		Assert.Equal(Count("random desk(Clone)"), Count("random pupil(Clone)"));
 		Classroom room = Room(23);
 		Assert.Equal(Cells(tableinstantiatedata.tableinformation[7]), Count("desk3(Clone)"));
 		Assert.Equal(Cells(studentinstantiatedata.studentinformation[22]), AppController.counter);

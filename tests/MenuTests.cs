@@ -14,11 +14,14 @@ public class MenuTests : GameTest
 		GameObject leftover = Classroom.Make("GamePlayM");
 		leftover.SetActive(true);
 		GameObject menu = Classroom.Make("menu");
-		foreach (System.Action add in new System.Action[] { () => menu.AddComponent<multiRez>(), () => menu.AddComponent<Audio>(),
-			() => menu.AddComponent<GoogleAnalytics>(), () => menu.AddComponent<GAScreenLog>().screenName = "MainMenu",
-			() => menu.AddComponent<PSActivate>(), () => menu.AddComponent<levelunlockchk>(),
-			() => menu.AddComponent<GamePlayedCount>(), () => menu.AddComponent<SoundPoolInit>() })
-			add();
+		menu.AddComponent<multiRez>();
+		menu.AddComponent<Audio>();
+		menu.AddComponent<GoogleAnalytics>();
+		menu.AddComponent<GAScreenLog>().screenName = "MainMenu";
+		menu.AddComponent<PSActivate>();
+		menu.AddComponent<levelunlockchk>();
+		menu.AddComponent<GamePlayedCount>();
+		menu.AddComponent<SoundPoolInit>();
 		GameObject music = Classroom.Make("music");
 		music.AddComponent<SoundInit>();
 		Activate(menu.transform, music.transform);
@@ -127,6 +130,19 @@ public class MenuTests : GameTest
 		Assert.Equal(4, Application.loadedLevel);
 	}
 
+	/// <summary>The toggle shows what its next tap does, and each tap signs in or out.</summary>
+	static void AssertToggles(Component toggle, Sprite signIn, Sprite signOut, System.Func<bool> signedIn)
+	{
+		SpriteRenderer shown = toggle.GetComponent<SpriteRenderer>();
+		Assert.Same(signIn, shown.sprite);
+		Tap(toggle);
+		Assert.True(signedIn());
+		Assert.Same(signOut, shown.sprite);
+		Tap(toggle);
+		Assert.False(signedIn());
+		Assert.Same(signIn, shown.sprite);
+	}
+
 	[Fact]
 	public void PlayGamesToggleSignsInAndOut()
 	{
@@ -135,15 +151,8 @@ public class MenuTests : GameTest
 		toggle.signIn = Art("signin");
 		toggle.signOut = Art("signout");
 		Activate(toggle);
-		SpriteRenderer shown = toggle.GetComponent<SpriteRenderer>();
-		Assert.Same(toggle.signIn, shown.sprite);
-
-		Tap(toggle);
-		Assert.True(Social.localUser.authenticated);
-		Assert.Same(toggle.signOut, shown.sprite);
-		Tap(toggle);
-		Assert.False(Social.localUser.authenticated);
-		Assert.Same(toggle.signIn, shown.sprite);
+		AssertToggles(toggle, toggle.signIn, toggle.signOut, () => Social.localUser.authenticated);
+		Assert.True(Logged("generateGAEvent(UX, touch, GPLogin, null)"));
 	}
 
 	[Fact]
@@ -171,15 +180,7 @@ public class MenuTests : GameTest
 		toggle.signIn = Art("signin");
 		toggle.signOut = Art("signout");
 		Activate(toggle);
-		SpriteRenderer shown = toggle.GetComponent<SpriteRenderer>();
-		Assert.Same(toggle.signIn, shown.sprite);
-
-		Tap(toggle);
-		Assert.True(FB.IsLoggedIn);
-		Assert.Same(toggle.signOut, shown.sprite);
-		Tap(toggle);
-		Assert.False(FB.IsLoggedIn);
-		Assert.Same(toggle.signIn, shown.sprite);
+		AssertToggles(toggle, toggle.signIn, toggle.signOut, () => FB.IsLoggedIn);
 	}
 
 	[Fact]

@@ -177,6 +177,28 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
+	public void ADragPansTheMapAgainstItWithinItsBounds()
+	{
+		GameObject map = Camera.main.gameObject;
+		map.SetActive(false);
+		MoveCameraVerticle vertical = map.AddComponent<MoveCameraVerticle>();
+		vertical.minpos = -10;
+		map.AddComponent<MoveCameraHorizontal>();
+		Activate(vertical);
+		Host.Press(new Vector2(360, 640));
+		Host.Step();
+		Host.Move(new Vector2(396, 704));
+		Host.Step();
+		Assert.True(new Vector3(-0.2f, -0.025f, -10) == map.transform.position);
+		Host.Run(10);
+		Assert.True(new Vector3(-9.3f, -10, -10) == map.transform.position);
+		Host.Release();
+		Host.Move(new Vector2(360, 640));
+		Host.Run(1);
+		Assert.True(new Vector3(-9.3f, -10, -10) == map.transform.position);
+	}
+
+	[Fact]
 	public void AClickFindsTheTopmostColliderOrAnyUnderItOrOneInTheLayer()
 	{
 		GameObject under = Classroom.Make("under"), over = Classroom.Make("over");
