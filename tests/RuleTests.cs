@@ -205,7 +205,7 @@ public class RuleTests : GameTest
 		under.layer = 8;
 		over.transform.position = new Vector3(0, 0, -1);
 		Activate(under.AddComponent<BoxCollider2D>(), over.AddComponent<BoxCollider2D>());
-		Host.Press(Host.ToScreen(Vector3.zero));
+		Host.Press(Host.ToScreen(new Vector3(0, 0, 0)));
 		Host.Step();
 		Assert.True(Utility.isClicked_2D(over.collider2D));
 		Assert.False(Utility.isClicked_2D(under.collider2D));

@@ -27,11 +27,10 @@ namespace UnityEngine
 
         public static void Destroy(Object obj) { Host.destroyQueue.Add(obj); }
 
+        /// <summary>For a root object, as in Unity.</summary>
         public static void DontDestroyOnLoad(Object target)
         {
-            GameObject go = target as GameObject ?? ((Component)target).gameObject;
-            while (go.transform.parent != null) go = go.transform.parent.gameObject;
-            go.keepOnLoad = true;
+            (target as GameObject ?? ((Component)target).gameObject).keepOnLoad = true;
         }
 
         internal Object ShallowCopy() { return (Object)MemberwiseClone(); }
@@ -155,7 +154,6 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
-        public string tag { get { return gameObject.tag; } }
         public Collider2D collider2D { get { return gameObject.collider2D; } }
         public Renderer renderer { get { return gameObject.renderer; } }
         public AudioSource audio { get { return gameObject.audio; } }
@@ -244,7 +242,6 @@ namespace UnityEngine
             set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
         }
 
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
         public void Translate(Vector3 translation, Space relativeTo) { position += translation; }
     }
