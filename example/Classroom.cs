@@ -9,7 +9,7 @@ using UnityEngine;
 public class Classroom
 {
 	public const float SeatX = -3.0f, SeatY = -5.757f;
-	public GameObject head, teacher, fill, dialogue, zone;
+	public GameObject head, teacher, fill, dialogue;
 
 	/// <summary>An object for the scene; a root starts inactive, to be activated once filled.</summary>
 	public static GameObject Make(string name, float x = 0, float y = 0, GameObject parent = null)
@@ -21,7 +21,8 @@ public class Classroom
 		return g;
 	}
 
-	static GameObject Art(string name, float x = 0, float y = 0, GameObject parent = null, bool active = true)
+	/// <summary>An object with a blank sprite named as it is; a child is active unless told not to be.</summary>
+	public static GameObject Art(string name, float x = 0, float y = 0, GameObject parent = null, bool active = true)
 	{
 		GameObject g = Make(name, x, y, parent);
 		g.AddComponent<SpriteRenderer>().sprite = new Sprite { name = name };
@@ -34,7 +35,8 @@ public class Classroom
 		return Enumerable.Range(0, count).Select(i => Art(name + i)).ToArray();
 	}
 
-	static T Box<T>(GameObject g, float width, float height) where T : Component, new()
+	/// <summary>Adds a box collider of the size, an audio source and the script.</summary>
+	public static T Box<T>(GameObject g, float width, float height) where T : Component, new()
 	{
 		g.AddComponent<BoxCollider2D>().size = new Vector2(width, height);
 		g.AddComponent<AudioSource>();

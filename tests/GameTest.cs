@@ -31,19 +31,7 @@ public abstract class GameTest
 	/// <summary>An inactive object holding a sprite, a box collider, an audio source and the script.</summary>
 	protected static T Add<T>(float x = 0, float y = 0, GameObject parent = null) where T : Component, new()
 	{
-		GameObject g = Classroom.Make(typeof(T).Name, x, y, parent);
-		g.AddComponent<SpriteRenderer>();
-		g.AddComponent<BoxCollider2D>();
-		g.AddComponent<AudioSource>();
-		return g.AddComponent<T>();
-	}
-
-	protected static GameObject Child(GameObject parent, bool active = true)
-	{
-		GameObject g = Classroom.Make("child", 0, 0, parent);
-		g.AddComponent<SpriteRenderer>();
-		g.SetActive(active);
-		return g;
+		return Classroom.Box<T>(Classroom.Art(typeof(T).Name, x, y, parent), 1, 1);
 	}
 
 	protected static void Activate(params Component[] scripts)
@@ -62,8 +50,8 @@ public abstract class GameTest
 	protected static passedlevelchk Level(int number, float x, GameObject invites)
 	{
 		passedlevelchk level = Add<passedlevelchk>(x, 0);
-		Child(level.gameObject, false);
-		Child(level.gameObject);
+		Classroom.Art("child", 0, 0, level.gameObject, false);
+		Classroom.Art("child", 0, 0, level.gameObject);
 		level.levelnumber = number;
 		level.cam = Camera.main.gameObject;
 		level.fbDialogueBox = invites;

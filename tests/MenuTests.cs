@@ -101,7 +101,7 @@ public class MenuTests : GameTest
 	{
 		exit escape = Add<exit>(0, 4);
 		escape.quitdialoge = Classroom.Make("quit");
-		for (int i = 0; i < 4; i++) Child(escape.quitdialoge, false);
+		for (int i = 0; i < 4; i++) Classroom.Art("child", 0, 0, escape.quitdialoge, false);
 		exitbtn quit = Add<exitbtn>(-1, 0);
 		bckbtn back = Add<bckbtn>(1, 0);
 		back.gameObject.layer = 5;
