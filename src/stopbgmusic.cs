@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class stopbgmusic : MonoBehaviour {
 	private AudioSource sound;
-	// Use this for initialization
-	void Start () 
+	// Stop game music each time this is enabled
+	void OnEnable () 
 	{
 		if (AppController.isMusic) 
 		{

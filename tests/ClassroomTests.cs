@@ -204,11 +204,13 @@ public class ClassroomTests : GameTest
 		backbtn back = Add<backbtn>();
 		back.level = 5;
 		back.layer = 1;
-		stopbgmusic stop = Add<stopbgmusic>();
+		stopbgmusic stop = Add<stopbgmusic>(3, 0);
 		Activate(music.transform, back, stop);
 		Assert.False(music.audio.isPlaying);
 		stop.gameObject.SetActive(false);
 		Assert.True(music.audio.isPlaying);
+		stop.gameObject.SetActive(true);
+		Assert.False(music.audio.isPlaying);
 
 		Time.timeScale = 0;
 		Tap(back);
@@ -218,9 +220,13 @@ public class ClassroomTests : GameTest
 		back = Add<backbtn>();
 		back.layer = 1;
 		AppController.selectedlevel = 100;
+		AppController.isPause = AppController.isDialogue = AppController.busted = true;
+		AppController.counter = 15;
 		Activate(back);
 		Tap(back);
 		Assert.Equal(9, Application.loadedLevel);
+		Assert.False(AppController.isPause || AppController.isDialogue || AppController.busted);
+		Assert.Equal(0, AppController.counter);
 	}
 
 	[Fact]
