@@ -17,8 +17,8 @@ using UnityEngine;
 		void Update(){
 		}
 	void FixedUpdate (){
-		// Replays the clip on every physics step once under three seconds remain.
-		if(timer < 3){
+		// Plays the clip whenever it is not already playing once under three seconds remain.
+		if(timer < 3 && !audio.isPlaying){
 			audio.Play();
 		}
 		if(!GameEnd){

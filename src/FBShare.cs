@@ -176,7 +176,7 @@ public class FBShare : MonoBehaviour
     void LoginCallback(FBResult result)
     {
         // A cancelled login runs FB.Init again and posts nothing.
-        if (result.Error != null)
+        if (!String.IsNullOrEmpty(result.Error))
             lastResponse = "Error Response:\n" + result.Error;
         else if (!FB.IsLoggedIn)
         {

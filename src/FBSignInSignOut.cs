@@ -19,8 +19,8 @@ public class FBSignInSignOut : MonoBehaviour {
 		
 		FB.Init(OnInitComplete, OnHideUnity);
 		
-		// FB.Init reports completion later through OnInitComplete, so this reads the login state
-		// as it stands at that moment.
+		// FB.Init reports completion later through OnInitComplete, which sets the sprite again
+		// once a restored session is known.
 		if ( ! FB.IsLoggedIn ){
 			
 			myRenderer.sprite = signIn;
@@ -36,6 +36,7 @@ public class FBSignInSignOut : MonoBehaviour {
 	void OnInitComplete()
 	{
 		Debug.Log("FB.Init completed: Is user logged in? " + FB.IsLoggedIn);
+		myRenderer.sprite = FB.IsLoggedIn ? signOut : signIn;
 	}
 	
 	void OnHideUnity(bool isGameShown)
@@ -99,7 +100,7 @@ public class FBSignInSignOut : MonoBehaviour {
 	
 	void LoginCallback(FBResult result)
 	{
-		if (result.Error != null)
+		if (!string.IsNullOrEmpty(result.Error))
 			lastResponse = "Error Response:\n" + result.Error;
 		else if (!FB.IsLoggedIn)
 		{

@@ -17,12 +17,18 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 
 public string _adUnitIdBaner;
 public string _adUnitIdInterstitial;
+public static bool AdsBegin = false;
 
 
     void Awake()
     {
       // The ads are created only in Awake, so this object must survive scene loads for them to
-      // keep working.
+      // keep working. AdsBegin keeps it the only one when its scene is loaded again.
+      if (AdsBegin) {
+        Destroy(this.gameObject);
+        return;
+      }
+      AdsBegin = true;
       DontDestroyOnLoad(this.gameObject);
       this.RequestBanner();
       this.RequestInterstitial();

@@ -71,7 +71,7 @@ public class InviteFriends : MonoBehaviour
 	
 	void LoginCallback(FBResult result)
 	{
-		if (result.Error != null)
+		if (!String.IsNullOrEmpty(result.Error))
 			lastResponse = "Error Response:\n" + result.Error;
 		else if (!FB.IsLoggedIn)
 		{
@@ -96,13 +96,14 @@ public class InviteFriends : MonoBehaviour
         // Adds the number of invited friends to the stored invite count.
   private static void DeserializeJSONFriends(string response){
       
-      // Expects a JSON object with a "to" array of recipient ids. If the "to" key is missing, the
-      // lookup throws.
+      // Expects a JSON object with a "to" array of recipient ids. Without it (the selector closed
+      // with no one chosen, or no text at all) no friend is counted.
       var responseObject= Json.Deserialize (response)  as Dictionary<string, object>;
      
-	Debug.Log("responseObject : " + responseObject.Count);
+	Debug.Log("responseObject : " + (responseObject == null ? 0 : responseObject.Count));
 		List<object> recipients = new List<object>();
-      recipients = (List<object>) responseObject["to"];
+      if (responseObject != null && responseObject.ContainsKey("to"))
+        recipients = (List<object>) responseObject["to"];
       int _friendCount = recipients.Count;
       // Adds to the saved total. For example, 4 stored and a response with 3 ids gives 7. A friend
       // invited twice is counted twice.

@@ -20,15 +20,15 @@ public class ShowChartBoostGameOver : MonoBehaviour {
     
 		Utility.CacheChartBoostCall();
 GoogleAnalytics.GAActivity.Call("generateGAScreenView" ,"FailPassShown");      
-           // Each flag is checked on its own, so one screen can send several PassFail events. Any
-           // result with pass false sends LevelFailed.
+           // Each flag is checked on its own, so one screen can send several PassFail events. A
+           // result with pass false sends LevelFailed once, busted or not.
            if(AppController.busted)
 	  		GoogleAnalytics.GAActivity.Call("generateGAEvent" ,"UX", "PassFail", "LevelFailed", null);
 	        if(AppController.success)
 	  		GoogleAnalytics.GAActivity.Call("generateGAEvent" ,"UX", "PassFail","LevelA+", null);
 	        if(AppController.pass)
 	  		GoogleAnalytics.GAActivity.Call("generateGAEvent" ,"UX", "PassFail","LevelPassed", null);
-	        if(!AppController.pass)
+	        if(!AppController.pass && !AppController.busted)
 	  		GoogleAnalytics.GAActivity.Call("generateGAEvent" ,"UX", "PassFail","LevelFailed", null);
 
     }

@@ -10,7 +10,7 @@ public class backkey : MonoBehaviour {
 
 		// Escape is ignored while a dialogue is open, so the back key never leaves a scene behind
 		// an open dialogue.
-		if (Input.GetKey(KeyCode.Escape)&& !AppController.isDialogue)
+		if (Input.GetKeyDown(KeyCode.Escape)&& !AppController.isDialogue)
 		{
 
 			Application.LoadLevel (level);

@@ -21,16 +21,16 @@ public class ghostpowerup : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-		// This runs every frame while the ghost is active, so the 5-second Invoke is queued again
-		// each frame. The head comes back 5 seconds after the last frame in which isGhost was
-		// still true.
+		// This runs every frame while the ghost is active; the 5-second Invoke is queued only once,
+		// so the head comes back 5 seconds after the pick-up.
 		if (AppController.isGhost && !AppController.busted && !AppController.success) {
 			Debug.Log("ghost aprite change");
 			head.collider2D.enabled = false;
 			head.transform.GetChild(0).gameObject.SetActive(false);
 			head.transform.GetChild(1).gameObject.SetActive(false);
 			head.GetComponent<SpriteRenderer>().sprite = ghostsprite;
-			Invoke("ghostdeactivation", 5f);
+			if (!IsInvoking("ghostdeactivation"))
+				Invoke("ghostdeactivation", 5f);
 		}
 	
 	}

@@ -105,6 +105,9 @@ public class pathfinding : MonoBehaviour {
 		Debug.Log("destination="+ destination.x + "," + destination.y);
 		int val1 = (int)destination.x;
 		int val2 = (int)destination.y;
+		// A touch beyond the last row or column is outside the board and starts no move.
+		if (val1 >= row || val2 >= colm)
+			return;
 		// If the touched cell holds a desk, the target becomes the row below it. That row is not
 		// checked for a desk here.
 		if(grid[val1, val2] != 0)
@@ -173,16 +176,15 @@ public class pathfinding : MonoBehaviour {
 				}
 			} else {
 				// Moving on by exactly time, rather than to now, keeps the steps evenly spaced.
-				// The 0.25 catch-up offset here differs from time.
 				stime = stime + time;
 				i++;
 				if (AppController.busted && AppController.Ctimeover)
 					AppController.result.Clear();
 				if (i < AppController.result.Count - 1) {
 					if(destination.y > currentpos.y){
-						this.gameObject.transform.position = new Vector3(Mathf.Lerp(((Vector2)AppController.result[i]).y*width-3.6f+width/2-0.3f, ((Vector2)AppController.result[i+1]).y*width-3.6f+width/2-0.3f, (differencetime-0.25f)*multiplier), Mathf.Lerp(((Vector2)AppController.result[i]).x*height-6+height/2-0.4f, ((Vector2)AppController.result[i+1]).x*height-6+height/2-0.4f, (differencetime-0.25f)*multiplier), 0);
+						this.gameObject.transform.position = new Vector3(Mathf.Lerp(((Vector2)AppController.result[i]).y*width-3.6f+width/2-0.3f, ((Vector2)AppController.result[i+1]).y*width-3.6f+width/2-0.3f, (differencetime-time)*multiplier), Mathf.Lerp(((Vector2)AppController.result[i]).x*height-6+height/2-0.4f, ((Vector2)AppController.result[i+1]).x*height-6+height/2-0.4f, (differencetime-time)*multiplier), 0);
 					}else{
-						this.gameObject.transform.position = new Vector3(Mathf.Lerp(((Vector2)AppController.result[i]).y*width-3.6f+width/2+0.3f, ((Vector2)AppController.result[i+1]).y*width-3.6f+width/2+0.3f, (differencetime-0.25f)*multiplier), Mathf.Lerp(((Vector2)AppController.result[i]).x*height-6+height/2-0.4f, ((Vector2)AppController.result[i+1]).x*height-6+height/2-0.4f, (differencetime-0.25f)*multiplier), 0);
+						this.gameObject.transform.position = new Vector3(Mathf.Lerp(((Vector2)AppController.result[i]).y*width-3.6f+width/2+0.3f, ((Vector2)AppController.result[i+1]).y*width-3.6f+width/2+0.3f, (differencetime-time)*multiplier), Mathf.Lerp(((Vector2)AppController.result[i]).x*height-6+height/2-0.4f, ((Vector2)AppController.result[i+1]).x*height-6+height/2-0.4f, (differencetime-time)*multiplier), 0);
 					}
 				}	
 			}
@@ -233,7 +235,7 @@ public class pathfinding : MonoBehaviour {
 				if (AppController.busted)
 					AppController.result.Clear();
 				if (i < AppController.result.Count - 1) {
-					this.gameObject.transform.position = new Vector3(Mathf.Lerp(((Vector2)AppController.result[i]).y*width-3.6f+width/2-0.3f, ((Vector2)AppController.result[i+1]).y*width-3.6f+width/2-0.3f, (differencetime-0.25f)*multiplier), Mathf.Lerp(((Vector2)AppController.result[i]).x*height-6+height/2-0.4f, ((Vector2)AppController.result[i+1]).x*height-6+height/2-0.4f, (differencetime-0.25f)*multiplier), 0);
+					this.gameObject.transform.position = new Vector3(Mathf.Lerp(((Vector2)AppController.result[i]).y*width-3.6f+width/2-0.3f, ((Vector2)AppController.result[i+1]).y*width-3.6f+width/2-0.3f, (differencetime-time)*multiplier), Mathf.Lerp(((Vector2)AppController.result[i]).x*height-6+height/2-0.4f, ((Vector2)AppController.result[i+1]).x*height-6+height/2-0.4f, (differencetime-time)*multiplier), 0);
 				}					
 			}
 		} else {

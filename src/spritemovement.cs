@@ -3,7 +3,7 @@ using UnityEngine;
 public class spritemovement : MonoBehaviour {
 
 	/// <summary>
-	/// Indexed as grid[row, column]. Rows 0 and 6 are fully blocked, so edge checks never step
+	/// Indexed as grid[row, column]. Rows 0 and 6 are fully blocked, so up and down never step
 	/// outside a border.
 	/// </summary>
 	public static int[,] grid = {
@@ -46,9 +46,8 @@ public class spritemovement : MonoBehaviour {
 						y = (int)((transform.position.x + 3.6) / width);
 						x = (int)((transform.position.y + 6.4) / height);
 						Debug.Log (x);
-						// Column 4 plus 1 would index out of range. Only the blocked grid values
-						// keep the student inside.
-						if (grid [x, y+1] == 0) {
+						// The last column has no column to its right, and the first none to its left.
+						if (y + 1 < grid.GetLength (1) && grid [x, y+1] == 0) {
 								localposition = transform.position;
 								// A move is one world unit, which differs from the cell size, so
 								// repeated moves can drift from cell centres.
@@ -60,7 +59,7 @@ public class spritemovement : MonoBehaviour {
 						y = (int)((transform.position.x + 3.6) / width);
 						x = (int)((transform.position.y + 6.4) / height);
 						Debug.Log (x);
-						if (grid [x, y-1] == 0) {
+						if (y > 0 && grid [x, y-1] == 0) {
 								localposition = transform.position;
 								gameObject.transform.position = new Vector3 (localposition.x - 1, localposition.y, localposition.z);
 						}

@@ -9,9 +9,9 @@ public class walkingsound : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		//Play movement sound while there is a result list
-		if (AppController.result != null) {
-				// result is cleared but never set to null in these scripts, so this restarts the
-				// sound every frame.
+		if (AppController.result != null && AppController.result.Count > 0 && !audio.isPlaying) {
+				// result is cleared, not set to null, when a walk ends; a playing sound is not
+				// restarted.
 				audio.Play ();
 		}
 	}

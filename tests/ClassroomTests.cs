@@ -29,7 +29,9 @@ public class ClassroomTests : GameTest
 		Assert.Equal(1, Count("teacher3(Clone)"));
 		Assert.Equal(new[] { "LEVEL 23", "100/100", "59" }, Host.Labels);
 
-		Host.Run(60);
+		Host.Run(58);
+		Assert.True(GameObject.Find("timer").audio.time > 0.5f);
+		Host.Run(2);
 		Assert.True(AppController.Ctimeover);
 		Assert.Null(GameObject.Find("timer"));
 	}
@@ -39,8 +41,12 @@ public class ClassroomTests : GameTest
 	{
 		Classroom room = Room(1);
 		GameObject desk = AppController.studentanimation[1];
+		walkingsound steps = Add<walkingsound>(3, 5);
+		Activate(steps);
 		Host.Press(Host.ToScreen(desk.transform.position));
-		Host.Run(2);
+		Host.Run(0.4f);
+		Assert.True(steps.audio.time > 0.3f);
+		Host.Run(1.6f);
 		Vector3 at = room.head.transform.position;
 		Assert.Equal((2, 1), ((int)((at.y + 6) / 1.2853416f), (int)((at.x + 3.6f) / 1.8f)));
 		Assert.True(AppController.isCheating);
@@ -55,11 +61,18 @@ public class ClassroomTests : GameTest
 		keys.row = 7;
 		keys.colm = 5;
 		Activate(keys);
+		Host.PressKey(KeyCode.LeftArrow);
+		Host.Step();
 		Host.PressKey(KeyCode.RightArrow);
 		Host.Step();
 		Host.PressKey(KeyCode.UpArrow);
 		Host.Step();
 		Assert.True(new Vector3(-1.88f, -2.5f, 0) == keys.transform.position);
+		keys.transform.position = new Vector3(2.88f, -2.5f, 0);
+		Host.PressKey(KeyCode.RightArrow);
+		Host.Step();
+		Assert.True(new Vector3(2.88f, -2.5f, 0) == keys.transform.position);
+		Assert.Empty(Host.Errors);
 	}
 
 	[Fact]
@@ -247,5 +260,8 @@ public class ClassroomTests : GameTest
 		Assert.True(room.head.collider2D.enabled);
 		Assert.Equal("head", room.head.GetComponent<SpriteRenderer>().sprite.name);
 		Assert.Null(GameObject.Find("ghost(Clone)"));
+		ghost.SendMessage("OnTriggerEnter2D", room.head.collider2D);
+		Host.Run(1);
+		Assert.True(AppController.isGhost);
 	}
 }

@@ -23,7 +23,7 @@ public abstract class GameTest
 		Host.Reset();
 		foreach (KeyValuePair<FieldInfo, object> field in firstState)
 			field.Key.SetValue(null, field.Value is ICloneable list ? list.Clone() : field.Value);
-		SoundInit.AudioBegin = false;
+		SoundInit.AudioBegin = GoogleMobileAdsDemoScript.AdsBegin = false;
 		SoundPoolInit.activity = GoogleAnalytics.GAActivity = new AndroidJavaObject("activity");
 		Classroom.Camera();
 	}

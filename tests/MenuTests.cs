@@ -125,8 +125,12 @@ public class MenuTests : GameTest
 		backkey key = Add<backkey>();
 		key.level = 4;
 		Activate(key);
-		Host.PressKey(KeyCode.Escape);
+		Host.HoldKey(KeyCode.Escape);
 		Host.Step();
+		Assert.Equal(4, Application.loadedLevel);
+		backkey next = Add<backkey>();
+		next.level = 1;
+		Activate(next);
 		Assert.Equal(4, Application.loadedLevel);
 	}
 
@@ -222,6 +226,12 @@ public class MenuTests : GameTest
 		Host.Step();
 		Assert.Contains("Invite 2 more \n\nfriends to play \n\nnext levels.", Host.Labels);
 		Tap(cancel);
+		Assert.False(dialogue.activeSelf || AppController.isDialogue);
+		AppController.isDialogue = true;
+		dialogue.SetActive(true);
+		FB.closesSelector = true;
+		Tap(invite);
+		Assert.Equal(8, PlayerPrefs.GetInt("FriendInviteCount"));
 		Assert.False(dialogue.activeSelf || AppController.isDialogue);
 	}
 
@@ -336,7 +346,13 @@ public class MenuTests : GameTest
 		ads.ShowInterstitial();
 		Assert.Equal(2, Host.Log.Count(l => l == "Interstitial shown: interstitial"));
 		Assert.Equal(3, Host.Log.Count(l => l == "HandleInterstitialLoaded event received."));
+		GameObject again = Classroom.Make("AdMob");
+		again.AddComponent<GoogleMobileAdsDemoScript>()._adUnitIdBaner = "banner";
+		Activate(again.transform);
+		Assert.Equal(1, Host.Log.Count(l => l == "HandleAdLoaded event received."));
+		Assert.Single(Host.Objects, g => g.name == "AdMob");
 
+		Reset();
 		GameObject failing = Classroom.Make("failing");
 		GoogleMobileAdsDemoScript noAds = failing.AddComponent<GoogleMobileAdsDemoScript>();
 		Activate(noAds);

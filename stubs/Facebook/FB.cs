@@ -14,6 +14,8 @@ public static class FB
 
     public static bool IsInitialized { get; private set; }
     public static bool IsLoggedIn { get; private set; }
+    /// <summary>Set by a host: the player closes the friend selector without choosing anyone.</summary>
+    public static bool closesSelector;
 
     public static void Init(Action onInitComplete, Action<bool> onHideUnity)
     {
@@ -45,6 +47,7 @@ public static class FB
         string[] excludeIds = null, int? maxRecipients = null, string data = "", string title = "",
         Action<FBResult> callback = null)
     {
+        if (closesSelector) { callback?.Invoke(new FBResult("{}")); return; }
         List<string> recipients = friends.Except(excludeIds ?? new string[0]).Take(maxRecipients ?? int.MaxValue).ToList();
         callback?.Invoke(new FBResult(JsonConvert.SerializeObject(new { request = NextId(), to = recipients })));
     }

@@ -40,8 +40,11 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
         public float volume = 1;
+        float playedFrom;
         public bool isPlaying { get; private set; }
-        public void Play() { isPlaying = true; }
+        /// <summary>Seconds of game time since the clip was last started.</summary>
+        public float time { get { return isPlaying ? Time.time - playedFrom : 0; } }
+        public void Play() { isPlaying = true; playedFrom = Time.time; }
         public void Stop() { isPlaying = false; }
     }
 

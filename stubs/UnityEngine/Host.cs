@@ -25,7 +25,7 @@ namespace UnityEngine
         internal static readonly List<string> log = new List<string>();
         internal static readonly List<string> labels = new List<string>();
         internal static readonly List<Exception> errors = new List<Exception>();
-        static readonly HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>();
+        static readonly HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>(), heldKeys = new HashSet<KeyCode>();
         static Vector3 pointerAt;
         static bool pointerHeld;
         static int frame;
@@ -46,7 +46,7 @@ namespace UnityEngine
         {
             GameObject.all.Clear();
             invokes.Clear(); coroutines.Clear(); destroyQueue.Clear();
-            log.Clear(); labels.Clear(); errors.Clear(); pendingKeys.Clear(); Input.keys.Clear();
+            log.Clear(); labels.Clear(); errors.Clear(); pendingKeys.Clear(); heldKeys.Clear(); Input.keys.Clear(); Input.keysDown.Clear();
             PlayerPrefs.values.Clear();
             Time.time = Time.deltaTime = 0; Time.timeScale = 1;
             pointerHeld = Input.held = Input.down = false; Input.touch = null; Input.multiTouchEnabled = true;
@@ -56,7 +56,7 @@ namespace UnityEngine
             GUI.groups.Clear();
             Social.Active = new SocialPlatforms.Local();
             ChartboostSDK.Chartboost.cached.Clear();
-            FB.Logout();
+            FB.Logout(); FB.closesSelector = false;
         }
 
         public static void Press(Vector2 screenPoint) { pointerAt = screenPoint; pointerHeld = true; }
@@ -64,6 +64,8 @@ namespace UnityEngine
         public static void Release() { pointerHeld = false; }
         /// <summary>The key is down during the next frame.</summary>
         public static void PressKey(KeyCode key) { pendingKeys.Add(key); }
+        /// <summary>The key is down during the next frame and held in the frames after it.</summary>
+        public static void HoldKey(KeyCode key) { pendingKeys.Add(key); heldKeys.Add(key); }
 
         /// <summary>The screen point of a world point, through the main camera.</summary>
         public static Vector2 ToScreen(Vector3 world)
@@ -101,7 +103,9 @@ namespace UnityEngine
                 : pointerHeld ? Touch(last == pointerAt ? TouchPhase.Stationary : TouchPhase.Moved)
                 : wasHeld ? Touch(TouchPhase.Ended) : (Touch?)null;
             Input.keys.Clear();
-            Input.keys.UnionWith(pendingKeys);
+            Input.keys.UnionWith(pendingKeys.Concat(heldKeys));
+            Input.keysDown.Clear();
+            Input.keysDown.UnionWith(pendingKeys);
             pendingKeys.Clear();
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;

@@ -20,7 +20,7 @@ namespace UnityEngine
         internal static Vector3 pointer;
         internal static bool held, down;
         internal static Touch? touch;
-        internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+        internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
 
         public static bool multiTouchEnabled = true;
         public static Vector3 mousePosition { get { return pointer; } }
@@ -29,7 +29,7 @@ namespace UnityEngine
         public static int touchCount { get { return touch.HasValue ? 1 : 0; } }
         public static Touch GetTouch(int index) { return touch.Value; }
         public static bool GetKey(KeyCode key) { return keys.Contains(key); }
-        public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
+        public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
 
         /// <summary>By name: "up", "down", "right", "left".</summary>
         public static bool GetKeyDown(string name)

@@ -193,6 +193,11 @@ namespace UnityEngine
             Host.invokes.Add(new Host.Pending { owner = this, method = methodName, due = Time.time + time });
         }
 
+        public bool IsInvoking(string methodName)
+        {
+            return Host.invokes.Any(p => p.owner == this && p.method == methodName);
+        }
+
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             Host.Resume(new Host.Pending { owner = this, routine = routine });
