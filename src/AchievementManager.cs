@@ -20,10 +20,6 @@ public class AchievementManager
         new AchievementCriteria(0, new AchievementData[] { new AchievementData(PetLog.Not_busted, 10) })
     };
 
-    public AchievementManager()
-    {
-    }
-
     /// <summary>
     /// Each unlock is stored once and counted once in AchievementCount.
     /// </summary>

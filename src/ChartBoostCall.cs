@@ -3,10 +3,6 @@ using UnityEngine;
 
 public class ChartBoostCall : MonoBehaviour
 {
-    public ChartBoostCall()
-    {
-    }
-
     /// <summary>
     /// Caches both locations early so later hasInterstitial checks can succeed.
     /// </summary>

@@ -4,10 +4,6 @@ public class GAScreenLog : MonoBehaviour
 {
     public string screenName;
 
-    public GAScreenLog()
-    {
-    }
-
     private void Start()
     {
         // Needs GoogleAnalytics.Awake to have set GAActivity first. The level is sent as a string.

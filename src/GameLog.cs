@@ -1,9 +1,6 @@
 using UnityEngine;
 
 public class GameLog{
-	public GameLog(){
-	
-	}
 /// <summary>
 /// Saves under key "level" plus the number, e.g. "level3", replacing any earlier grade.
 /// </summary>

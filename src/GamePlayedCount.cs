@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class GamePlayedCount : MonoBehaviour
 {
-    public GamePlayedCount()
-    {
-    }
-
     private void Start()
     {
         // The first run stores 3 as the default last unlocked scene.

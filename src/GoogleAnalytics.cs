@@ -5,10 +5,6 @@ public class GoogleAnalytics : MonoBehaviour
     public static AndroidJavaClass GAClass;
     public static AndroidJavaObject GAActivity;
 
-    public GoogleAnalytics()
-    {
-    }
-
     /// <summary>
     /// Gets the Unity player's current Android activity, which other scripts use through the static
     /// GAActivity.

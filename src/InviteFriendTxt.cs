@@ -8,10 +8,6 @@ public class InviteFriendTxt : MonoBehaviour
     public GUIStyle bubbleStyle;
     public UnityEngine.Vector2 rectPosition;
 
-    public InviteFriendTxt()
-    {
-    }
-
     private void Awake()
     {
         this.bubbleStyle.normal.textColor = this.fontColor;

@@ -10,8 +10,6 @@ using UnityEngine.SocialPlatforms;
 /// </summary>
 public class PSActivate : MonoBehaviour {
 	 
-	public PSActivate(){
-	}
 	// Use this for initialization
   void Awake () {
     

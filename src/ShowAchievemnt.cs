@@ -5,10 +5,6 @@ using UnityEngine;
 public class ShowAchievemnt :MonoBehaviour{
 	
 	
-	public ShowAchievemnt(){
-		
-	}
-	
 	
 	void Start () {}
 	

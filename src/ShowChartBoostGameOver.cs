@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class ShowChartBoostGameOver : MonoBehaviour {
   
-    public ShowChartBoostGameOver(){
-
-    }
-
     /// <summary>
     /// ChartBoostCall runs in Awake, so it happens before CacheChartBoostCall in Start.
     /// </summary>

@@ -13,9 +13,6 @@ public class SignInSignOut : MonoBehaviour {
 	
 	SpriteRenderer myRenderer;
 	
-	public SignInSignOut(){
-		
-	}
 	// Use this for initialization
 	void Awake(){
 		

@@ -5,10 +5,6 @@ public class Soundon : MonoBehaviour
     public GameObject soundoff;
     private SpriteRenderer spritechange;
 
-    public Soundon()
-    {
-    }
-
     /// <summary>
     /// Syncs the icon with the stored flag: the "soundoff" overlay shows only while sound is off.
     /// </summary>

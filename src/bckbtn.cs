@@ -5,10 +5,6 @@ public class bckbtn : MonoBehaviour
     public LayerMask layer;
     public GameObject quitdialog;
 
-    public bckbtn()
-    {
-    }
-
     private void Start()
     {
     }

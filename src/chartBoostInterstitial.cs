@@ -4,10 +4,6 @@ public class chartBoostInterstitial : MonoBehaviour
 {
     public bool DoGamePlayCount;
 
-    public chartBoostInterstitial()
-    {
-    }
-
     private void Awake()
     {
         // The ad shows only if one is already cached; the flag asks the menu to show another.

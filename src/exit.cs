@@ -4,10 +4,6 @@ public class exit : MonoBehaviour
 {
     public GameObject quitdialoge;
 
-    public exit()
-    {
-    }
-
     private void Start()
     {
     }

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class exitbtn : MonoBehaviour
 {
-    public exitbtn()
-    {
-    }
-
     private void Start()
     {
     }

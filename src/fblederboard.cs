@@ -4,10 +4,6 @@ public class fblederboard : MonoBehaviour
 {
     public GameObject secondobj;
 
-    public fblederboard()
-    {
-    }
-
     private void Start()
     {
     }

@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class levelunlockchk : MonoBehaviour
 {
-    public levelunlockchk()
-    {
-    }
-
     /// <summary>
     /// Seeds default prefs on first launch so later GetInt/GetFloat reads see known values.
     /// </summary>

@@ -6,10 +6,6 @@ public class loadingtime : MonoBehaviour
 {
     public int level;
 
-    public loadingtime()
-    {
-    }
-
     private void Awake()
     {
     }

@@ -5,9 +5,6 @@ public class musicon : MonoBehaviour
     public GameObject off;
     private SpriteRenderer spritechange;
 
-    public musicon()
-    {
-    }
     /// <summary>
     /// Runs in Awake so music state is applied before any Start in the scene.
     /// </summary>

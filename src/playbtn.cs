@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class playbtn : MonoBehaviour
 {
-    public playbtn()
-    {
-    }
-
     private void Start()
     {
     }
