@@ -8,21 +8,21 @@ public class ChartBoostCall : MonoBehaviour
     /// </summary>
     private void Awake()
     {
-        if (!ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.MainMenu))
+        if (!Chartboost.hasInterstitial(CBLocation.MainMenu))
         {
-            ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.MainMenu);
+            Chartboost.cacheInterstitial(CBLocation.MainMenu);
         }
-        if (!ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.GameLoopEnd))
+        if (!Chartboost.hasInterstitial(CBLocation.GameLoopEnd))
         {
-            ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.GameLoopEnd);
+            Chartboost.cacheInterstitial(CBLocation.GameLoopEnd);
         }
     }
 
     private void ShowChartBoostMainMenu()
     {
-        if (ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.MainMenu))
+        if (Chartboost.hasInterstitial(CBLocation.MainMenu))
         {
-            ChartboostSDK.Chartboost.showInterstitial(ChartboostSDK.CBLocation.MainMenu);
+            Chartboost.showInterstitial(CBLocation.MainMenu);
         }
     }
 
@@ -32,9 +32,9 @@ public class ChartBoostCall : MonoBehaviour
         // falls back to the "AdMob" object, which must exist in the scene.
         if (AppController.chartBoostMainMenu)
         {
-            if (ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.MainMenu))
+            if (Chartboost.hasInterstitial(CBLocation.MainMenu))
             {
-                ChartboostSDK.Chartboost.showInterstitial(ChartboostSDK.CBLocation.MainMenu);
+                Chartboost.showInterstitial(CBLocation.MainMenu);
             }
             else
             {
@@ -44,9 +44,9 @@ public class ChartBoostCall : MonoBehaviour
             AppController.chartBoostMainMenu = false;
         }
         // Refills the main-menu cache after a show or a failed load.
-        if (!ChartboostSDK.Chartboost.hasInterstitial(ChartboostSDK.CBLocation.MainMenu))
+        if (!Chartboost.hasInterstitial(CBLocation.MainMenu))
         {
-            ChartboostSDK.Chartboost.cacheInterstitial(ChartboostSDK.CBLocation.MainMenu);
+            Chartboost.cacheInterstitial(CBLocation.MainMenu);
         }
     }
 

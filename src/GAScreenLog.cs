@@ -7,8 +7,8 @@ public class GAScreenLog : MonoBehaviour
     private void Start()
     {
         // Needs GoogleAnalytics.Awake to have set GAActivity first. The level is sent as a string.
-        GoogleAnalytics.GAActivity.Call("generateGAScreenView", new object[]{this.screenName});
-        GoogleAnalytics.GAActivity.Call("generateGAEvent", new object[]{"UX", "LevelPlaying", string.Empty + AppController.selectedlevel, null});
+        GoogleAnalytics.GAActivity.Call("generateGAScreenView", this.screenName);
+        GoogleAnalytics.GAActivity.Call("generateGAEvent", "UX", "LevelPlaying", string.Empty + AppController.selectedlevel, null);
     }
 
     private void Update()

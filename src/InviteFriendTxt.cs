@@ -3,10 +3,10 @@ using UnityEngine;
 public class InviteFriendTxt : MonoBehaviour
 {
     public string _bubbleTxt;
-    public UnityEngine.Color fontColor;
+    public Color fontColor;
     public int fontSize;
     public GUIStyle bubbleStyle;
-    public UnityEngine.Vector2 rectPosition;
+    public Vector2 rectPosition;
 
     private void Awake()
     {
@@ -30,7 +30,7 @@ public class InviteFriendTxt : MonoBehaviour
         // Font size and rect are scaled through AppController each frame. A zero-size rect relies
         // on the style not clipping the text.
         this.bubbleStyle.fontSize = Mathf.FloorToInt(AppController.getMWidth(this.fontSize));
-        GUI.Label(new UnityEngine.Rect(AppController.getMWidth(this.rectPosition.x), AppController.getMHeight(this.rectPosition.y), 0f, 0f), this._bubbleTxt, this.bubbleStyle);
+        GUI.Label(new Rect(AppController.getMWidth(this.rectPosition.x), AppController.getMHeight(this.rectPosition.y), 0f, 0f), this._bubbleTxt, this.bubbleStyle);
     }
 
     private void Start()

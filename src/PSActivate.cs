@@ -14,7 +14,7 @@ public class PSActivate : MonoBehaviour {
   void Awake () {
     
     
-       GooglePlayGames.PlayGamesPlatform.Activate();
+       PlayGamesPlatform.Activate();
   }
 
 	void Start () {

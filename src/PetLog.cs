@@ -57,7 +57,7 @@ public class PetLog
     /// </summary>
     public static void LogPlayLevel(int levelNo, string eventName)
     {
-        if (((levelNo == 30) || (levelNo == 50)) || (levelNo == 100))
+        if (levelNo == 30 || levelNo == 50 || levelNo == 100)
         {
             PlayerPrefs.SetInt("Level_played" + levelNo, 1);
             PlayerPrefs.Save();

@@ -24,7 +24,7 @@ public class Score : MonoBehaviour {
 	
 	void OnGUI(){
 		// Font size is recomputed from getMWidth on every GUI pass.
-		bubbleStyle.fontSize = (int)Mathf.FloorToInt(AppController.getMWidth(fontSize));
+		bubbleStyle.fontSize = Mathf.FloorToInt(AppController.getMWidth(fontSize));
 		GUI.Label(new Rect(AppController.getMWidth(rectPosition.x), AppController.getMHeight(rectPosition.y), 0, 0), _bubbleTxt,bubbleStyle);
 	}
 }

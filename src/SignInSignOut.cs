@@ -79,7 +79,7 @@ public class SignInSignOut : MonoBehaviour {
 					// PlayGamesPlatform.Activate sets; any other platform throws
 					// InvalidCastException.
 					myRenderer.sprite = signIn;
-					((GooglePlayGames.PlayGamesPlatform) Social.Active).SignOut();
+					((PlayGamesPlatform) Social.Active).SignOut();
 					
 				}
 			}

@@ -11,7 +11,7 @@ public class Soundon : MonoBehaviour
     private void Start()
     {
        
-        this.spritechange = (SpriteRenderer)base.GetComponent(typeof(SpriteRenderer));
+        this.spritechange = GetComponent<SpriteRenderer>();
         if (AppController.isSound)
         {
             this.spritechange.enabled = true;
@@ -28,7 +28,7 @@ public class Soundon : MonoBehaviour
     private void Update()
     {
         // Clicks are ignored while a dialog is open so the toggle cannot change behind it.
-        if ((Utility.isClicked_2D(base.collider2D)) && !AppController.isDialogue)
+        if (Utility.isClicked_2D(collider2D) && !AppController.isDialogue)
         {
             // The click sound plays before the flag flips, so it is heard only when turning sound
             // off.

@@ -12,7 +12,7 @@ public class bckbtn : MonoBehaviour
     private void Update()
     {
         // isDialogue is cleared before branching so both paths leave input unblocked.
-        if (Utility.isClicked_2Dlayer(base.collider2D, this.layer))
+        if (Utility.isClicked_2Dlayer(collider2D, this.layer))
         {
             AppController.isDialogue = false;
             

@@ -62,7 +62,7 @@ public class changebg : MonoBehaviour {
 		}
 		if(chk2){
 			// The upper bound is exclusive, so gp falls in 1..counter-1.
-			gp = UnityEngine.Random.Range(1, AppController.counter);
+			gp = Random.Range(1, AppController.counter);
 			Invoke("powerup", timer);
 			chk2 = false;
 		}

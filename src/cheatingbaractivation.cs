@@ -178,7 +178,7 @@ public class cheatingbaractivation : MonoBehaviour
 				count++;
 				// Each copy adds 1 divided by questions to the fill; with 20 questions, 20 copies
 				// fill it. If questions is 0 the fill becomes infinity.
-				scalelevel += (float)1 / (float)questions;
+				scalelevel += 1f / questions;
 
 				// The scale stops updating once it reaches 1, but scalelevel can keep growing past
 				// that.
@@ -195,7 +195,7 @@ public class cheatingbaractivation : MonoBehaviour
 
 		void Cheatingincrement ()
 		{
-				scalelevel += (float)1 / questions;
+				scalelevel += 1f / questions;
 				if (cheatingbar.transform.GetChild (5).gameObject.transform.localScale.x < 1.0f) {
 						cheatingbar.transform.GetChild (5).gameObject.transform.localScale = new Vector3 (scalelevel, 1, 0);
 				}

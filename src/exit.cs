@@ -11,7 +11,7 @@ public class exit : MonoBehaviour
     private void Update()
     {
         // Escape opens the quit dialog once; isDialogue blocks repeats until a button clears it.
-        if ((!AppController.isDialogue) && Input.GetKeyDown(KeyCode.Escape))
+        if (!AppController.isDialogue && Input.GetKeyDown(KeyCode.Escape))
         {
             AppController.isDialogue = true;
             

@@ -8,7 +8,7 @@ public class exitbtn : MonoBehaviour
 
     private void Update()
     {
-        if (Utility.isClicked_2D(base.collider2D))
+        if (Utility.isClicked_2D(collider2D))
         {
             // The first press only marks "rated" and stays open. Only a later press quits.
             if (PlayerPrefs.GetInt("rated") == 0)

@@ -10,7 +10,7 @@ public class fblederboard : MonoBehaviour
 
     private void Update()
     {
-        if (Utility.isClicked_2D(base.collider2D))
+        if (Utility.isClicked_2D(collider2D))
         {
             if (AppController.isSound)
             {
@@ -18,7 +18,7 @@ public class fblederboard : MonoBehaviour
             }
             // Swaps this button for secondobj; deactivating itself stops further Update clicks.
             this.secondobj.SetActive(true);
-            base.gameObject.SetActive(false);
+            gameObject.SetActive(false);
         }
     }
 

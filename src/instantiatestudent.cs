@@ -19,20 +19,20 @@ public class instantiatestudent : MonoBehaviour {
 	void Start () 
 	{
 		// studentinformation is indexed by level-1, so it needs one entry per level.
-		student = (int[,]) studentinstantiatedata.studentinformation [AppController.selectedlevel-1];
+		student = studentinstantiatedata.studentinformation [AppController.selectedlevel-1];
 		// Desk layouts repeat every 15 levels. Level 1 uses 0, later levels ending in 1 use 5,
 		// multiples of 15 use 14, and others use modulus-1. instantiatetable and pathfinding
 		// repeat this mapping and must stay in step with it.
 		int modulus = AppController.selectedlevel % 15;
 		if (AppController.selectedlevel == 1 && modulus == 1) {
-						position = (int[,])tableinstantiatedata.tableinformation[0];
+						position = tableinstantiatedata.tableinformation[0];
 				} else if (AppController.selectedlevel > 1 && modulus == 1) {
-						position = (int[,])tableinstantiatedata.tableinformation[modulus+4];
+						position = tableinstantiatedata.tableinformation[modulus+4];
 				} else if(modulus ==0){
-						position = (int[,])tableinstantiatedata.tableinformation[14];
+						position = tableinstantiatedata.tableinformation[14];
 				}
 				else{
-						position = (int[,])tableinstantiatedata.tableinformation[modulus-1];
+						position = tableinstantiatedata.tableinformation[modulus-1];
 				}
 		// The grid has 6 rows and 4 columns. Row a maps to world y and column b to world x, which
 		// is why pos.x and pos.y are swapped in Instantiate.

@@ -16,14 +16,14 @@ public class instantiatetable : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		if (AppController.selectedlevel == 1 && modulus == 1) {
-						grid = (int[,])tableinstantiatedata.tableinformation [0];
+						grid = tableinstantiatedata.tableinformation [0];
 				} else if (AppController.selectedlevel > 1 && modulus == 1) {
-						grid = (int[,])tableinstantiatedata.tableinformation [modulus+4];
+						grid = tableinstantiatedata.tableinformation [modulus+4];
 				} else if(modulus ==0){
-						grid = (int[,])tableinstantiatedata.tableinformation [14];
+						grid = tableinstantiatedata.tableinformation [14];
 				}
 				else{
-						grid = (int[,])tableinstantiatedata.tableinformation [modulus-1];
+						grid = tableinstantiatedata.tableinformation [modulus-1];
 				}
 			for (int a = 0; a < 6; a++) {//row
 			for (int b = 0; b < 4; b++) {//column

@@ -21,6 +21,6 @@ public class loadingtime : MonoBehaviour
 
     private void Start()
     {
-        base.StartCoroutine(this.WaitAndPrint(5f));
+        StartCoroutine(this.WaitAndPrint(5f));
     }
 }

@@ -10,18 +10,18 @@ public class musicon : MonoBehaviour
     /// </summary>
     private void Awake()
     {
-        this.spritechange = (SpriteRenderer)base.GetComponent(typeof(SpriteRenderer));
+        this.spritechange = GetComponent<SpriteRenderer>();
         if (AppController.isMusic)
         {
             this.off.SetActive(false);
             this.spritechange.enabled = true;
-            base.audio.Play();
+            audio.Play();
           
         }
         else
         {
             this.off.SetActive(true);
-            base.audio.Stop();
+            audio.Stop();
  
         }
     }
@@ -33,7 +33,7 @@ public class musicon : MonoBehaviour
     private void Update()
     {
         // Ignored while a dialog is open, matching the sound toggle.
-        if ((Utility.isClicked_2D(base.collider2D)) && !AppController.isDialogue)
+        if (Utility.isClicked_2D(collider2D) && !AppController.isDialogue)
         {
             if (AppController.isSound)
             {
@@ -45,14 +45,14 @@ public class musicon : MonoBehaviour
             {
                 this.off.SetActive(true);
                 AppController.isMusic = false;
-                base.audio.Stop();
+                audio.Stop();
                 
             }
             else
             {
                 this.off.SetActive(false);
                 this.spritechange.enabled = true;
-                base.audio.Play();
+                audio.Play();
                 AppController.isMusic = true;
                 
             }

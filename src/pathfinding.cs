@@ -34,14 +34,14 @@ public class pathfinding : MonoBehaviour {
 
 		int modulus = AppController.selectedlevel % 15;
 		if (AppController.selectedlevel == 1 && modulus == 1) {
-						grid = (int[,])tableinstantiatedata.tableinformation [0];
+						grid = tableinstantiatedata.tableinformation [0];
 				} else if (AppController.selectedlevel > 1 && modulus == 1) {
-						grid = (int[,])tableinstantiatedata.tableinformation [modulus+4];
+						grid = tableinstantiatedata.tableinformation [modulus+4];
 				} else if(modulus ==0){
-						grid = (int[,])tableinstantiatedata.tableinformation [14];
+						grid = tableinstantiatedata.tableinformation [14];
 				}
 				else{
-						grid = (int[,])tableinstantiatedata.tableinformation [modulus-1];
+						grid = tableinstantiatedata.tableinformation [modulus-1];
 				}
 		initpos = this.gameObject.transform.position;
 		studentanimator = GetComponent<Animator>();
@@ -150,7 +150,7 @@ public class pathfinding : MonoBehaviour {
 		{	
 			if(destination.x>currentpos.x && !AppController.busted && !AppController.Ctimeover)
 			{	
-				((Renderer)this.gameObject.GetComponent <SpriteRenderer>()).enabled = true;
+				this.gameObject.GetComponent <SpriteRenderer>().enabled = true;
 				this.gameObject.transform.GetChild (0).gameObject.SetActive (true);
 				this.gameObject.transform.GetChild (1).gameObject.SetActive (true);
 				this.gameObject.transform.GetChild (2).gameObject.SetActive (false);
@@ -158,7 +158,7 @@ public class pathfinding : MonoBehaviour {
 			}
 			else if(destination.x<currentpos.x)
 			{
-				((Renderer)this.gameObject.GetComponent <SpriteRenderer>()).enabled = false;
+				this.gameObject.GetComponent <SpriteRenderer>().enabled = false;
 				this.gameObject.transform.GetChild (0).gameObject.SetActive (false);
 				this.gameObject.transform.GetChild (1).gameObject.SetActive (false);
 				this.gameObject.transform.GetChild (2).gameObject.SetActive (true);
@@ -196,7 +196,7 @@ public class pathfinding : MonoBehaviour {
 			// clears the flag.
 			AppController.isCheating = true;
 			if (!AppController.busted) {
-				((Renderer)this.gameObject.GetComponent <SpriteRenderer>()).enabled = true;
+				this.gameObject.GetComponent <SpriteRenderer>().enabled = true;
 				this.gameObject.transform.GetChild (0).gameObject.SetActive (true);
 				this.gameObject.transform.GetChild (1).gameObject.SetActive (true);
 				this.gameObject.transform.GetChild (2).gameObject.SetActive (false);
@@ -211,7 +211,7 @@ public class pathfinding : MonoBehaviour {
 		{	
 			if(destination.x>currentpos.x && !AppController.busted)
 			{	
-				((Renderer)this.gameObject.GetComponent <SpriteRenderer>()).enabled = true;
+				this.gameObject.GetComponent <SpriteRenderer>().enabled = true;
 				this.gameObject.transform.GetChild (0).gameObject.SetActive (true);
 				this.gameObject.transform.GetChild (1).gameObject.SetActive (true);
 				this.gameObject.transform.GetChild (2).gameObject.SetActive (false);
@@ -219,7 +219,7 @@ public class pathfinding : MonoBehaviour {
 			}
 			else if(destination.x<currentpos.x)
 			{
-				((Renderer)this.gameObject.GetComponent <SpriteRenderer>()).enabled = false;
+				this.gameObject.GetComponent <SpriteRenderer>().enabled = false;
 				this.gameObject.transform.GetChild (0).gameObject.SetActive (false);
 				this.gameObject.transform.GetChild (1).gameObject.SetActive (false);
 				this.gameObject.transform.GetChild (2).gameObject.SetActive (true);
@@ -245,7 +245,7 @@ public class pathfinding : MonoBehaviour {
 				this.gameObject.transform.position = initpos;
 			i = 0;
 			if (!AppController.busted) {
-				((Renderer)this.gameObject.GetComponent <SpriteRenderer>()).enabled = true;
+				this.gameObject.GetComponent <SpriteRenderer>().enabled = true;
 				this.gameObject.transform.GetChild (0).gameObject.SetActive (true);
 				this.gameObject.transform.GetChild (1).gameObject.SetActive (true);
 				this.gameObject.transform.GetChild (2).gameObject.SetActive (false);

@@ -8,7 +8,7 @@ public class playbtn : MonoBehaviour
 
     private void Update()
     {
-        if (Utility.isClicked_2D(base.collider2D) && !AppController.isDialogue)
+        if (Utility.isClicked_2D(collider2D) && !AppController.isDialogue)
         {
 
             // The click sound is played before the scene change to index 2.

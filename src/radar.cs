@@ -47,22 +47,22 @@ public class radar : MonoBehaviour {
 		if (AppController.selectedlevel == 1) {
 			// Level bands for the stare interval are 1, 2-3, 4-7, 8-15, 16-31, 32-63, 64-95 and
 			// 96-100. A level outside 1-100 leaves timer at 0.
-			timer=(float)studentinstantiatedata.timeBetweenStares[0];
+			timer=studentinstantiatedata.timeBetweenStares[0];
 		}
 		else if(AppController.selectedlevel<=3)
-			timer=(float)studentinstantiatedata.timeBetweenStares[1];
+			timer=studentinstantiatedata.timeBetweenStares[1];
 		else if(AppController.selectedlevel<=7)
-			timer=(float)studentinstantiatedata.timeBetweenStares[2];
+			timer=studentinstantiatedata.timeBetweenStares[2];
 		else if(AppController.selectedlevel<=15)
-			timer=(float)studentinstantiatedata.timeBetweenStares[3];
+			timer=studentinstantiatedata.timeBetweenStares[3];
 		else if(AppController.selectedlevel<=31)
-			timer=(float)studentinstantiatedata.timeBetweenStares[4];
+			timer=studentinstantiatedata.timeBetweenStares[4];
 		else if(AppController.selectedlevel<=63)
-			timer=(float)studentinstantiatedata.timeBetweenStares[5];
+			timer=studentinstantiatedata.timeBetweenStares[5];
 		else if(AppController.selectedlevel<=95)
-			timer=(float)studentinstantiatedata.timeBetweenStares[6];
+			timer=studentinstantiatedata.timeBetweenStares[6];
 		else if(AppController.selectedlevel<=100)
-			timer=(float)studentinstantiatedata.timeBetweenStares[7];	
+			timer=studentinstantiatedata.timeBetweenStares[7];	
 		// Target scale of the cheating bar. Update compares against it exactly, so the bar must be
 		// set to exactly (1,1,0) for success to fire.
 		scaler = new Vector3 (1,1,0);
@@ -248,19 +248,19 @@ public class radar : MonoBehaviour {
 	{
 		// Straight-stare bands are 1, 2-7, 8-15, 16-31, 32-63, 64-95 and 96-100.
 		if (AppController.selectedlevel == 1) {
-			straightNum=(int)tableinstantiatedata.straight[0];
+			straightNum=tableinstantiatedata.straight[0];
 	} else if (AppController.selectedlevel <= 7) {
-			straightNum=(int)tableinstantiatedata.straight[1];
+			straightNum=tableinstantiatedata.straight[1];
 	} else if(AppController.selectedlevel<=15)
-			straightNum=(int)tableinstantiatedata.straight[2];
+			straightNum=tableinstantiatedata.straight[2];
 	else if(AppController.selectedlevel<=31)
-			straightNum=(int)tableinstantiatedata.straight[3];
+			straightNum=tableinstantiatedata.straight[3];
 	else if(AppController.selectedlevel<=63)
-			straightNum=(int)tableinstantiatedata.straight[4];
+			straightNum=tableinstantiatedata.straight[4];
 	else if(AppController.selectedlevel<=95)
-			straightNum=(int)tableinstantiatedata.straight[5];
+			straightNum=tableinstantiatedata.straight[5];
 	else if(AppController.selectedlevel<=100)
-			straightNum=(int)tableinstantiatedata.straight[6];			
+			straightNum=tableinstantiatedata.straight[6];			
 	}
 	
 	/// <summary>
@@ -269,17 +269,17 @@ public class radar : MonoBehaviour {
 	void moving()
 	{
 		if (AppController.selectedlevel <= 7) {
-			movingNum = (int)tableinstantiatedata.moving [0];
+			movingNum = tableinstantiatedata.moving [0];
 	} else if (AppController.selectedlevel <= 15)
-			movingNum = (int)tableinstantiatedata.moving [1];
+			movingNum = tableinstantiatedata.moving [1];
 		else if (AppController.selectedlevel <= 31)
-			movingNum = (int)tableinstantiatedata.moving [2];
+			movingNum = tableinstantiatedata.moving [2];
 		else if (AppController.selectedlevel <= 63)
-			movingNum = (int)tableinstantiatedata.moving [3];
+			movingNum = tableinstantiatedata.moving [3];
 		else if (AppController.selectedlevel <= 95)
-			movingNum = (int)tableinstantiatedata.moving [4];
+			movingNum = tableinstantiatedata.moving [4];
 		else if (AppController.selectedlevel <= 100)
-			movingNum = (int)tableinstantiatedata.moving [5];			
+			movingNum = tableinstantiatedata.moving [5];			
 	}
 
 	/// <summary>
@@ -288,12 +288,12 @@ public class radar : MonoBehaviour {
 	void whole()
 	{
 		if (AppController.selectedlevel <= 3) {
-			wholeNum = (int)tableinstantiatedata.whole [0];
+			wholeNum = tableinstantiatedata.whole [0];
 	} else if (AppController.selectedlevel <= 31)
-			wholeNum = (int)tableinstantiatedata.whole [1];
+			wholeNum = tableinstantiatedata.whole [1];
 		else if (AppController.selectedlevel <= 95)
-			wholeNum = (int)tableinstantiatedata.whole [2];
+			wholeNum = tableinstantiatedata.whole [2];
 		else if (AppController.selectedlevel <= 100)
-			wholeNum = (int)tableinstantiatedata.whole [3];			
+			wholeNum = tableinstantiatedata.whole [3];			
 	}
 }

@@ -21,8 +21,8 @@ public class tableinstantiate : MonoBehaviour
 				
 								// Cells are centred: row 1 gives y = 1.2853 - 6 + 0.6427 = about
 								// -4.07, and column 0 gives x = -3.6 + 0.9 = -2.7.
-								pos.y = ((float)i) * height - 6 + height / 2;
-								pos.x = ((float)j) * width - 3.6f + width / 2;
+								pos.y = i * height - 6 + height / 2;
+								pos.x = j * width - 3.6f + width / 2;
 								
 				// The first cell of the first row is always left empty.
 				if (i == 1 && j == 0) {
@@ -30,7 +30,7 @@ public class tableinstantiate : MonoBehaviour
 								}
 								// Range(0, 2) with ints returns 0 or 1, so each cell has an even
 								// chance of a desk.
-								coin = UnityEngine.Random.Range (0, 2);
+								coin = Random.Range (0, 2);
 								if (coin == 0) {
 				// chk stays true for the rest of the row once any cell in it was skipped.
 				chk=true;
@@ -47,7 +47,7 @@ public class tableinstantiate : MonoBehaviour
 										// Range(1, 100) gives 1 to 99: values 1 to 4 pick student
 										// 0, 5 to 15 pick student 1, 16 to 35 pick student 2, and
 										// the rest pick student 3.
-										coin = UnityEngine.Random.Range (1, 100);
+										coin = Random.Range (1, 100);
 										if (coin < 5) {
 												Instantiate (student [0], new Vector3 (pos.x, pos.y - 0.5f, 0), Quaternion.identity);
 										} else if (coin <= 15) {
@@ -66,7 +66,7 @@ public class tableinstantiate : MonoBehaviour
 										countNotTable=0;
 										Instantiate (hurdles [0], new Vector3 (pos.x, pos.y, 0), Quaternion.identity);
 										
-										coin = UnityEngine.Random.Range (1, 100);
+										coin = Random.Range (1, 100);
 										if (coin < 5) {
 												Instantiate (student [0], new Vector3 (pos.x, pos.y - 0.5f, 0), Quaternion.identity);
 										} else if (coin <= 15) {

@@ -20,7 +20,7 @@ public class writetext : MonoBehaviour {
 	}
 	void OnGUI(){
 		// Font size is recomputed from getMWidth on every GUI pass.
-		bubbleStyle.fontSize = (int)Mathf.FloorToInt(AppController.getMWidth(fontSize));
+		bubbleStyle.fontSize = Mathf.FloorToInt(AppController.getMWidth(fontSize));
 		GUI.Label(new Rect(AppController.getMWidth(rectPosition.x), AppController.getMHeight(rectPosition.y), 0, 0), _bubbleTxt,bubbleStyle);
 	}
 }

@@ -65,7 +65,6 @@ namespace UnityEngine
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
         public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
-        public Component GetComponent(Type type) { return components.FirstOrDefault(type.IsInstanceOfType); }
         public bool CompareTag(string tag) { return this.tag == tag; }
 
         public T AddComponent<T>() where T : Component, new()
@@ -158,7 +157,6 @@ namespace UnityEngine
         public Renderer renderer { get { return gameObject.renderer; } }
         public AudioSource audio { get { return gameObject.audio; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
         public bool CompareTag(string tag) { return gameObject.CompareTag(tag); }
     }
 
