@@ -5,7 +5,7 @@ using UnityEngine;
 		public GameObject timeOver;
 		public float timer;
 		public GUIStyle testFont ;
-		private string secondss;
+		private string secondsText;
 		public static string totalTime;
 		public Vector2 timerPosition;
 		private bool GameEnd;
@@ -41,17 +41,17 @@ using UnityEngine;
 			}
 		
 		// Truncates to whole seconds and pads to two digits, e.g. 7.8 shows "07".
-		var minute = (int)timer ; 	
-		secondss =  minute.ToString(); 
-		if(secondss.Length == 1){
-				secondss = "0"+secondss;
+		var seconds = (int)timer ; 	
+		secondsText =  seconds.ToString(); 
+		if(secondsText.Length == 1){
+				secondsText = "0"+secondsText;
 					}
 		
 	}
 	
 	void OnGUI(){
 		testFont.fontSize = (int)AppController.getMWidth(55.0f);
-		totalTime = secondss;
+		totalTime = secondsText;
 		GUI.Label(new Rect(AppController.getMWidth(timerPosition.x), AppController.getMHeight(timerPosition.y), 0, 0), totalTime,testFont);		
 		}
 	}

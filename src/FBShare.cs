@@ -252,9 +252,9 @@ public class FBShare : MonoBehaviour
 	    
 	    // deserialize the JSON object returned by the feed dialog.
 	    var jsonObj = Json.Deserialize(result.Text) as Dictionary<string, object>;
-	    object result1;
+	    object postId;
 	    // fetching a value which gives a post_id uploaded.
-	    if(jsonObj.TryGetValue ("id", out result1))
+	    if(jsonObj.TryGetValue ("id", out postId))
 	      {
 		Debug.Log("success");
                 PetLog.LogSetDone("isFaceBookShare");

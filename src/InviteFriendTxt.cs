@@ -13,16 +13,16 @@ public class InviteFriendTxt : MonoBehaviour
         this.bubbleStyle.normal.textColor = this.fontColor;
         // Integer division: level 25 gives 25/10*5 = 10, minus 3 friends leaves 10 - 3 = 7. The
         // result can go zero or negative when enough friends are counted.
-        int num = AppController.selectedlevel / 10 * 5 - AppController.friendCount;
-        this._bubbleTxt = "Invite " + num + " more \n\nfriends to play \n\nnext levels.";
+        int friendsToInvite = AppController.selectedlevel / 10 * 5 - AppController.friendCount;
+        this._bubbleTxt = "Invite " + friendsToInvite + " more \n\nfriends to play \n\nnext levels.";
     }
 
     private void OnEnable()
     {
         // Recomputed on every enable because selectedlevel and friendCount can change while the
         // object is inactive.
-        int num=AppController.selectedlevel/10 * 5 - AppController.friendCount;
-        this._bubbleTxt = "Invite " + num + " more \n\nfriends to play \n\nnext levels.";
+        int friendsToInvite=AppController.selectedlevel/10 * 5 - AppController.friendCount;
+        this._bubbleTxt = "Invite " + friendsToInvite + " more \n\nfriends to play \n\nnext levels.";
     }
 
     private void OnGUI()

@@ -104,14 +104,14 @@ public class InviteFriends : MonoBehaviour
 		List<object> recipients = new List<object>();
       if (responseObject != null && responseObject.ContainsKey("to"))
         recipients = (List<object>) responseObject["to"];
-      int _friendCount = recipients.Count;
+      int invitedCount = recipients.Count;
       // Adds to the saved total. For example, 4 stored and a response with 3 ids gives 7. A friend
       // invited twice is counted twice.
-      AppController.friendCount = PlayerPrefs.GetInt("FriendInviteCount")  + _friendCount;
+      AppController.friendCount = PlayerPrefs.GetInt("FriendInviteCount")  + invitedCount;
       PlayerPrefs.SetInt("FriendInviteCount",AppController.friendCount);
       PlayerPrefs.Save();
       Debug.Log(" as " + AppController.friendCount);
-      Debug.Log("Found friends on FB, _friendCount ... " + _friendCount);
+      Debug.Log("Found friends on FB, _friendCount ... " + invitedCount);
       
     
 	}
@@ -138,7 +138,7 @@ public class InviteFriends : MonoBehaviour
 			}
 		}
 		// If the user did not fill in optional data then it will be null
-		string[] to = FriendSelectorExcludeIds == string.Empty ? null : FriendSelectorExcludeIds.Split(',');
+		string[] excludeIds = FriendSelectorExcludeIds == string.Empty ? null : FriendSelectorExcludeIds.Split(',');
 		// If the user did not fill in optional data then it will be null
         List<object> filters = null;
         if (!String.IsNullOrEmpty(FriendSelectorFilters) )
@@ -154,12 +154,11 @@ public class InviteFriends : MonoBehaviour
             }
         }
 		
-		// The ids split from FriendSelectorExcludeIds go to excludeIds, while to stays null.
 		FB.AppRequest(
 			message: FriendSelectorMessage,
 			to: null /* Filters are only for web browser */,
 			filters: filters /* may be null */,
-			excludeIds: to,
+			excludeIds: excludeIds,
 			maxRecipients: maxRecipients,
 			data: FriendSelectorData,
 			title: FriendSelectorTitle,

@@ -25,12 +25,12 @@ public class PetLog
     /// </summary>
     public static void LogBustedbumber(int result)
     {
-        int num = 0;
+        int streak = 0;
         if (result == 0)
         {
-            num = PlayerPrefs.GetInt("Not_busted") + 1;
+            streak = PlayerPrefs.GetInt("Not_busted") + 1;
         }
-        PlayerPrefs.SetInt("Not_busted", num);
+        PlayerPrefs.SetInt("Not_busted", streak);
         PlayerPrefs.Save();
         AchievementManager.UnlockAchievement();
     }
@@ -41,12 +41,12 @@ public class PetLog
     /// </summary>
     public static void LogConstantIncrement(int grade)
     {
-        int num = 0;
+        int streak = 0;
         if (grade == 2)
         {
-            num = PlayerPrefs.GetInt("Consective_A") + 1;
+            streak = PlayerPrefs.GetInt("Consective_A") + 1;
         }
-        PlayerPrefs.SetInt("Consective_A", num);
+        PlayerPrefs.SetInt("Consective_A", streak);
         PlayerPrefs.Save();
         AchievementManager.UnlockAchievement();
     }

@@ -13,7 +13,7 @@ public class loadingtime : MonoBehaviour
     /// <summary>
     /// The wait is set by Start to five seconds before the scene with index "level" loads.
     /// </summary>
-    private IEnumerator WaitAndPrint(float waitTime)
+    private IEnumerator WaitAndLoad(float waitTime)
     {
         yield return new WaitForSeconds(waitTime);
         Application.LoadLevel(this.level);
@@ -21,6 +21,6 @@ public class loadingtime : MonoBehaviour
 
     private void Start()
     {
-        StartCoroutine(this.WaitAndPrint(5f));
+        StartCoroutine(this.WaitAndLoad(5f));
     }
 }

@@ -103,14 +103,14 @@ public class pathfinding : MonoBehaviour {
 		destination.y=(int)((mouseposition.x+3.6f)/width);
 		destination.x=(int)((mouseposition.y+6f)/height);
 		Debug.Log("destination="+ destination.x + "," + destination.y);
-		int val1 = (int)destination.x;
-		int val2 = (int)destination.y;
+		int touchedRow = (int)destination.x;
+		int touchedColumn = (int)destination.y;
 		// A touch beyond the last row or column is outside the board and starts no move.
-		if (val1 >= row || val2 >= colm)
+		if (touchedRow >= row || touchedColumn >= colm)
 			return;
 		// If the touched cell holds a desk, the target becomes the row below it. That row is not
 		// checked for a desk here.
-		if(grid[val1, val2] != 0)
+		if(grid[touchedRow, touchedColumn] != 0)
 			{
 				destination.x--;
 			}		

@@ -17,9 +17,9 @@ public class soundHandLer : MonoBehaviour {
     {
         _sound = new List<AudioClip>();
         source = GetComponent<AudioSource>();
-       foreach (AudioClip AC in sound)
+       foreach (AudioClip clip in sound)
         {
-            _sound.Add(AC);
+            _sound.Add(clip);
         
         }
       
