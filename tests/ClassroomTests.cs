@@ -3,7 +3,7 @@ using ChartboostSDK;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The jobs of the classroom: set-up, walking, copying, the stare, the end, pause.</summary>
+/// <summary>The classroom: set-up, walking, copying, the stare, the end, pause.</summary>
 public class ClassroomTests : GameTest
 {
 	static int Count(string name) { return Host.Objects.Count(g => g.name == name && g.activeInHierarchy); }

@@ -4,7 +4,7 @@ using GooglePlayGames;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The jobs of the menus, the level map and the screens around the classroom.</summary>
+/// <summary>The menus, the level map and the screens around the classroom.</summary>
 public class MenuTests : GameTest
 {
 	[Fact]

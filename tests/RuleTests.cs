@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules the jobs rest on.</summary>
+/// <summary>The rules the classroom and the menus rest on.</summary>
 public class RuleTests : GameTest
 {
 	static T Field<T>(object script, string name)
